@@ -35,7 +35,7 @@ public class GameManager : MonoBehaviour
     void Update()
     {
         
-        coinsText.text = Database.Instance.Coins.ToString();
+        coinsText.text = Preferences.Instance.Coins.ToString();
     }
 
     
@@ -58,8 +58,8 @@ public class GameManager : MonoBehaviour
     {
         // SelectedCar is a child index of players, so the car order under that object must match
         // the stored selection; an index past the child count throws.
-        players.transform.GetChild(Database.Instance.SelectedCar).gameObject.SetActive(true);
-        rcc_cam.playerCar = players.transform.GetChild(Database.Instance.SelectedCar);
+        players.transform.GetChild(Preferences.Instance.Itemselected).gameObject.SetActive(true);
+        rcc_cam.playerCar = players.transform.GetChild(Preferences.Instance.Itemselected);
     }
 
     public void GamePlayRestart()

@@ -35,7 +35,7 @@ public class WatchVideoStore : MonoBehaviour
 		watchvideoCount [0].text = Data1.Instance.GetWatchVideo1() + "";
 		watchvideoCount [1].text = Data1.Instance.GetWatchVideo2() + "";
 		watchvideoCount [2].text = Data1.Instance.GetWatchVideo3() + "";
-		money.text = Database.Instance.Coins + "";
+		money.text = Preferences.Instance.Coins + "";
 
 		TotalWatchVideoText [0].text = numberOfvideo [0] + "";
 		TotalWatchVideoText [1].text = numberOfvideo [1] + "";
@@ -54,7 +54,7 @@ public class WatchVideoStore : MonoBehaviour
 	{
 		// Refreshed every frame so coin changes made by other scripts appear without a call from
 		// here.
-		money.text = Database.Instance.Coins + "";
+		money.text = Preferences.Instance.Coins + "";
 	}
 
 	/// <summary>
@@ -72,14 +72,14 @@ public class WatchVideoStore : MonoBehaviour
 
 		if (Data1.Instance.GetWatchVideo1() == numberOfvideo[0])
 		{
-			int coins = Database.Instance.Coins;
+			int coins = Preferences.Instance.Coins;
 			coins += reward [0];
-			Database.Instance.Coins = coins;
+			Preferences.Instance.Coins = coins;
 			Data1.Instance.SetWatchVideo1 (0);
 		}
 
 		watchvideoCount [0].text = Data1.Instance.GetWatchVideo1() + "";
-		money.text = Database.Instance.Coins + "";
+		money.text = Preferences.Instance.Coins + "";
 	}
 
 	/// <summary>
@@ -87,7 +87,7 @@ public class WatchVideoStore : MonoBehaviour
 	/// </summary>
 	public void Watch0Success()
 	{
-        Database.Instance.Coins += 50;
+        Preferences.Instance.Coins += 50;
 	}
 
 	public void Watch2Success()
@@ -100,14 +100,14 @@ public class WatchVideoStore : MonoBehaviour
 
 		if (Data1.Instance.GetWatchVideo2() == numberOfvideo[1])
 		{
-			int coins = Database.Instance.Coins;
+			int coins = Preferences.Instance.Coins;
 			coins += reward [1];
-			Database.Instance.Coins = coins;
+			Preferences.Instance.Coins = coins;
 			Data1.Instance.SetWatchVideo2 (0);
 		}
 
 		watchvideoCount [1].text = Data1.Instance.GetWatchVideo2() + "";
-		money.text = Database.Instance.Coins + "";
+		money.text = Preferences.Instance.Coins + "";
 	}
 
 	public void Watch3Success()
@@ -120,14 +120,14 @@ public class WatchVideoStore : MonoBehaviour
 
 		if (Data1.Instance.GetWatchVideo3() == numberOfvideo[2])
 		{
-			int coins = Database.Instance.Coins;
+			int coins = Preferences.Instance.Coins;
 			coins += reward [2];
-			Database.Instance.Coins = coins;
+			Preferences.Instance.Coins = coins;
 			Data1.Instance.SetWatchVideo3 (0);
 		}
 
 		watchvideoCount [2].text = Data1.Instance.GetWatchVideo3() + "";
-		money.text = Database.Instance.Coins + "";
+		money.text = Preferences.Instance.Coins + "";
 	}
 
 	public void Watch4Success()
@@ -140,14 +140,14 @@ public class WatchVideoStore : MonoBehaviour
 
 		if (Data1.Instance.GetWatchVideo4() == numberOfvideo[3])
 		{
-			int coins = Database.Instance.Coins;
+			int coins = Preferences.Instance.Coins;
 			coins += reward [3];
-			Database.Instance.Coins = coins;
+			Preferences.Instance.Coins = coins;
 			Data1.Instance.SetWatchVideo4 (0);
 		}
 
 		watchvideoCount [3].text = Data1.Instance.GetWatchVideo4() + "";
-		money.text = Database.Instance.Coins + "";
+		money.text = Preferences.Instance.Coins + "";
 	}
 
 	/// <summary>
@@ -227,7 +227,7 @@ public class WatchVideoStore : MonoBehaviour
 			Time.timeScale = 0;
 			videoStore.SetActive (true);
 			mainPannel.SetActive (false);
-			money.text = Database.Instance.Coins + "";
+			money.text = Preferences.Instance.Coins + "";
 			break;
 
 

@@ -1,0 +1,7 @@
+/// <summary>
+/// True while a Vungle ad plays.
+/// </summary>
+public class AppController
+{
+	public static bool adShowing;
+}
