@@ -57,7 +57,7 @@ namespace UnityEngine
         }
 
         public bool activeSelf { get; private set; } = true;
-        internal bool activeInHierarchy
+        public bool activeInHierarchy
         {
             get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
@@ -234,7 +234,7 @@ namespace UnityEngine
     /// </summary>
     public static class Engine
     {
-        internal static readonly List<GameObject> objects = new List<GameObject>();
+        public static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<IEnumerator> coroutines = new List<IEnumerator>();
         internal static readonly List<Action> nextFrame = new List<Action>();
 
