@@ -156,6 +156,7 @@ public class MainMenuScript : MonoBehaviour
     {
         if (Preferences.Instance.CheckInternetConnectivity())
         {
+            Application.OpenURL("https://play.google.com/store/apps/developer?id=Example+Game+Studio");
         }
         else
         {

@@ -35,11 +35,13 @@ public class WatchVideoStore : MonoBehaviour
 		watchvideoCount [0].text = Data1.Instance.GetWatchVideo1() + "";
 		watchvideoCount [1].text = Data1.Instance.GetWatchVideo2() + "";
 		watchvideoCount [2].text = Data1.Instance.GetWatchVideo3() + "";
+		watchvideoCount [3].text = Data1.Instance.GetWatchVideo4() + "";
 		money.text = Preferences.Instance.Coins + "";
 
 		TotalWatchVideoText [0].text = numberOfvideo [0] + "";
 		TotalWatchVideoText [1].text = numberOfvideo [1] + "";
 		TotalWatchVideoText [2].text = numberOfvideo [2] + "";
+		TotalWatchVideoText [3].text = numberOfvideo [3] + "";
 
 
 		for(int i=0; i<=reward.Length -1; i++)
