@@ -64,7 +64,7 @@ public static class Scenes
         GameManager manager = new GameObject("GameManager").AddComponent<GameManager>();
         GameObject players = new GameObject("Players");
         for (int i = 0; i < 2; i++)
-            Hidden("Player").transform.parent = players.transform;
+            Hidden("Player").AddComponent<Collider>().transform.parent = players.transform;
         Set(manager, "coinsText", Text("Coins"));
         Set(manager, "players", players);
         Set(manager, "AIPlayers", new[] { Hidden("Player2"), Hidden("Player3"), Hidden("Player4") });
