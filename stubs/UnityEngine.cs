@@ -67,7 +67,7 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component, new()
         {
-            T component = new T { gameObject = this, name = name };
+            T component = new T { gameObject = this };
             components.Add(component);
             return component;
         }
@@ -191,13 +191,13 @@ namespace UnityEngine
     /// <summary>Kept in one file, PlayerPrefs.txt in the working folder, read back on the next start.</summary>
     public static class PlayerPrefs
     {
-        private const string File = "PlayerPrefs.txt";
+        private const string FileName = "PlayerPrefs.txt";
         private static readonly Dictionary<string, string> values = new Dictionary<string, string>();
 
         static PlayerPrefs()
         {
-            if (System.IO.File.Exists(File))
-                foreach (string line in System.IO.File.ReadAllLines(File))
+            if (File.Exists(FileName))
+                foreach (string line in File.ReadAllLines(FileName))
                     values[line.Substring(0, line.IndexOf('\t'))] = line.Substring(line.IndexOf('\t') + 1);
         }
 
@@ -212,7 +212,7 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { values[key] = value.ToString(); }
         public static void SetString(string key, string value) { values[key] = value; }
         public static void DeleteAll() { values.Clear(); }
-        public static void Save() { System.IO.File.WriteAllLines(File, values.Select(p => p.Key + "\t" + p.Value)); }
+        public static void Save() { File.WriteAllLines(FileName, values.Select(p => p.Key + "\t" + p.Value)); }
     }
 
     public class WaitForSeconds
