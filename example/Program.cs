@@ -140,7 +140,7 @@ public static class Scenes
             + " coins=" + Preferences.Instance.Coins
             + " points=" + string.Join(",", PlayerPointsController.playerPoints)
             + " time=" + TimeController.TimePassed.ToString("F1")
-            + " texts: " + string.Join(" ", Engine.objects.Where(o => o.GetComponent<Text>() != null).Select(o => o.name + "=" + o.GetComponent<Text>().text))
+            + " texts: " + string.Join(" ", Engine.objects.Select(o => o.GetComponent<Text>()).Where(t => t).Select(t => t.gameObject.name + "=" + t.text))
             + " active: " + string.Join(" ", Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.name)));
     }
 }
