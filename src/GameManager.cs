@@ -56,7 +56,7 @@ public class GameManager : MonoBehaviour
 
     void SelectedPlayerController()
     {
-        // SelectedCar is a child index of players, so the car order under that object must match
+        // Itemselected is a child index of players, so the car order under that object must match
         // the stored selection; an index past the child count throws.
         players.transform.GetChild(Preferences.Instance.Itemselected).gameObject.SetActive(true);
         rcc_cam.playerCar = players.transform.GetChild(Preferences.Instance.Itemselected);
