@@ -3,10 +3,6 @@ using UnityEngine;
 
 public class GameType : MonoBehaviour
 {
-	public GameType ()
-	{
-	}
-
 	/// <summary>
 	/// GameMode 1 is free mode and 2 is challenge mode.
 	/// </summary>

@@ -56,7 +56,7 @@ public class Preferences
         this._score = PlayerPrefs.GetInt("score", 0);
         this._rateUs = PlayerPrefs.GetInt("rateUs", 0);
         this._control = PlayerPrefs.GetInt("control", 1);
-        this._coins = PlayerPrefs.GetInt("coins", 0); ;
+        this._coins = PlayerPrefs.GetInt("coins", 0);
         // The default here is "0" and itemselected defaults to 0, while the field initializers use
         // "1" and 1; the stored defaults win.
         this._unlockedItems = PlayerPrefs.GetString("unlockedItems", "0");
