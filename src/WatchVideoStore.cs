@@ -74,9 +74,7 @@ public class WatchVideoStore : MonoBehaviour
 
 		if (Data1.Instance.GetWatchVideo1() == numberOfvideo[0])
 		{
-			int coins = Preferences.Instance.Coins;
-			coins += reward [0];
-			Preferences.Instance.Coins = coins;
+			Preferences.Instance.Coins += reward [0];
 			Data1.Instance.SetWatchVideo1 (0);
 		}
 
@@ -102,9 +100,7 @@ public class WatchVideoStore : MonoBehaviour
 
 		if (Data1.Instance.GetWatchVideo2() == numberOfvideo[1])
 		{
-			int coins = Preferences.Instance.Coins;
-			coins += reward [1];
-			Preferences.Instance.Coins = coins;
+			Preferences.Instance.Coins += reward [1];
 			Data1.Instance.SetWatchVideo2 (0);
 		}
 
@@ -122,9 +118,7 @@ public class WatchVideoStore : MonoBehaviour
 
 		if (Data1.Instance.GetWatchVideo3() == numberOfvideo[2])
 		{
-			int coins = Preferences.Instance.Coins;
-			coins += reward [2];
-			Preferences.Instance.Coins = coins;
+			Preferences.Instance.Coins += reward [2];
 			Data1.Instance.SetWatchVideo3 (0);
 		}
 
@@ -142,9 +136,7 @@ public class WatchVideoStore : MonoBehaviour
 
 		if (Data1.Instance.GetWatchVideo4() == numberOfvideo[3])
 		{
-			int coins = Preferences.Instance.Coins;
-			coins += reward [3];
-			Preferences.Instance.Coins = coins;
+			Preferences.Instance.Coins += reward [3];
 			Data1.Instance.SetWatchVideo4 (0);
 		}
 
